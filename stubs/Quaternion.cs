@@ -1,0 +1,8 @@
+// Stand-in for Unity's Quaternion: it keeps the Euler angles it was made from.
+namespace UnityEngine;
+
+public struct Quaternion {
+    public Vector3 eulerAngles;
+    public static Quaternion identity => new Quaternion();
+    public static Quaternion Euler (float x, float y, float z) => new Quaternion { eulerAngles = new Vector3(x, y, z) };
+}

@@ -1,0 +1,6 @@
+// Stand-in for Unity's SpriteRenderer: nothing is drawn; it is only on or off.
+namespace UnityEngine;
+
+public class SpriteRenderer : Component {
+    public bool enabled = true;
+}

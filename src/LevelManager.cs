@@ -44,14 +44,14 @@ public class LevelManager : MonoBehaviour
         if (PlayerPrefs.GetInt("bFirst") == 0)
         {
             PlayerPrefs.SetInt("bFirst", 1);
-            // Level 1 is stored as 0 and levels 2 to 100 as 1; the loop bound is nMaxIndex * 10 +
-            // 1 = 101.
+            // Level 1 is stored as 0 (open) and levels 2 to 100 as -1 (locked); the loop bound is
+            // nMaxIndex * 10 + 1 = 101.
             PlayerPrefs.SetInt("1", 0);
      
             for (int i = 2; i < nMaxIndex * 10 + 1; i++)
             {
                 string temp = i.ToString();
-                PlayerPrefs.SetInt(temp, 1);
+                PlayerPrefs.SetInt(temp, -1);
             }
         }
     }

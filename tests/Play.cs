@@ -29,7 +29,8 @@ public abstract class Play {
     protected static void ToLevel (int level) {
         Scenes.Register();
         Load(0);
-        Load(1);
+        Find("Cog").GetComponent<Cog>().ClickCog();
+        Host.Run(0.1f);
         Find(level.ToString()).GetComponent<LevelItem>().SelectLevel();
         Host.Run(0.1f);
     }

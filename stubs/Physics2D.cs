@@ -41,7 +41,8 @@ public static class Physics2D {
                 if (a.gameObject == b.gameObject || (!a.GetComponent<Rigidbody2D>() && !b.GetComponent<Rigidbody2D>()) || !Overlap(a, b)) {
                     continue;
                 }
-                if (now.Add((a, b)) && !touching.Contains((a, b))) {
+                now.Add((a, b));
+                if (!touching.Contains((a, b))) {
                     if (a.isTrigger || b.isTrigger) {
                         a.gameObject.SendToScripts("OnTriggerEnter2D", b);
                         b.gameObject.SendToScripts("OnTriggerEnter2D", a);

@@ -44,7 +44,7 @@ public static class Program {
         return 0;
     }
 
-    static string Show (string name) {
+    public static string Show (string name) {
         return GameObject.Find(name).GetComponent<Text>().text;
     }
 

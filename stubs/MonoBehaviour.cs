@@ -51,10 +51,8 @@ public class MonoBehaviour : Behaviour {
     }
 
     internal static void UpdateAll () {
-        foreach (MonoBehaviour script in Scripts().Where(s => s.started)) {
-            if (script.Playing()) {
-                script.Send("Update");
-            }
+        foreach (MonoBehaviour script in Scripts().Where(s => s.started && s.Playing())) {
+            script.Send("Update");
         }
     }
 

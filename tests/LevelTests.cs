@@ -29,9 +29,9 @@ public class LevelTests : Play {
         Pull(rest, 0f, TouchPhase.Began);
         Assert.True(rock.isPressed);
         Pull(rest, 1f);
-        Assert.Equal("50%", Shown("PowerText"));
+        Assert.Equal("50%", Program.Show("PowerText"));
         Pull(rest, 5f);
-        Assert.Equal("100%", Shown("PowerText"));
+        Assert.Equal("100%", Program.Show("PowerText"));
         Assert.True(rock.transform.position == (Vector3)(rest - new Vector2(2f, 0f)));
         LineRenderer line = rock.GetComponent<LineRenderer>();
         Assert.True(line.enabled && line.GetPosition(0) == (Vector3)rest && line.GetPosition(1) == rock.transform.position);
@@ -84,9 +84,9 @@ public class LevelTests : Play {
         int heard = 0;
         GameController.Bus.Subscribe<GemCaptureEvent>(e => heard++);
         GameObject gem = Gems[0];
-        Assert.Equal("0 of 3", Shown("LootCounter"));
+        Assert.Equal("0 of 3", Program.Show("LootCounter"));
         IntoZone(gem);
-        Assert.Equal("1 of 3", Shown("LootCounter"));
+        Assert.Equal("1 of 3", Program.Show("LootCounter"));
         Assert.Equal(10, PlayerPrefs.GetInt("MoneyAmount"));
         Assert.Equal(1, GameManager.instance.GemCapturedCount);
         Assert.True(gem.GetComponent<AudioSource>().isPlaying);

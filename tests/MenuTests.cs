@@ -52,7 +52,7 @@ public class MenuTests : Play {
     public void LevelUiIsKeptShowsTheSceneNameAndHidesOnTheMenu () {
         ToLevel(1);
         GameObject ui = Find("Canvas (In level ui)");
-        Assert.Equal("Level 1", Shown("LevelText"));
+        Assert.Equal("Level 1", Program.Show("LevelText"));
         Load(0);
         Assert.True(ui != null);
         Assert.False(ui.activeSelf);

@@ -1,7 +1,6 @@
 using GameEventBus;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -37,10 +36,6 @@ public abstract class Play {
 
     protected static GameObject Find (string name) {
         return GameObject.Find(name);
-    }
-
-    protected static string Shown (string name) {
-        return Find(name).GetComponent<Text>().text;
     }
 
     // A ball made where it already overlaps its target, so the next frame is the impact.

@@ -85,9 +85,8 @@ public class BarrelController : MonoBehaviour {
                     if (rb.gameObject.GetComponent<Brick> () != null && rb.gameObject.GetComponent<Brick> ().health >= 0f) {
                         var dist = Vector3.Distance (gameObject.transform.position, rb.gameObject.transform.position);
                         // Damage falls off linearly. With base 5 and multiplier 1.5, a brick 2
-                        // units away loses 5 - 3 = 2. Past about 3.3 units the amount turns
-                        // negative and adds health.
-                        rb.gameObject.GetComponent<Brick>().health -= BaseExplotionDamage - (DamageMultiplyer * dist);
+                        // units away loses 5 - 3 = 2. Past about 3.3 units it loses nothing.
+                        rb.gameObject.GetComponent<Brick>().health -= Mathf.Max(0f, BaseExplotionDamage - (DamageMultiplyer * dist));
                     }
                     BombAnimationObject.SetActive(true);
                 }

@@ -66,7 +66,7 @@ public class BombController : MonoBehaviour {
                         var dist = Vector3.Distance (gameObject.transform.position, rb.gameObject.transform.position);
                         // With base 5 and multiplier 1.5, a brick 2 units away loses 5 - 3 = 2
                         // health.
-                        rb.gameObject.GetComponent<Brick> ().health -= BaseExplotionDamage - (DamageMultiplyer * dist);
+                        rb.gameObject.GetComponent<Brick> ().health -= Mathf.Max (0f, BaseExplotionDamage - (DamageMultiplyer * dist));
                     }
                     BombAnimationObject.SetActive (true);
                 }

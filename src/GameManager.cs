@@ -27,8 +27,8 @@ public class GameManager : MonoBehaviour {
     public void GemCaptureAdd (bool bCheck, int gemValue) {
         if (bCheck) {
             GemCapturedCount++;
-            // Starts from 0 each run and replaces the saved money rather than adding to it.
-            this.updateValue = this.updateValue + gemValue;
+            // Adds the gem's value to the saved money.
+            this.updateValue = PlayerPrefs.GetInt("MoneyAmount") + gemValue;
             PlayerPrefs.SetInt("MoneyAmount", updateValue);
             Debug.Log(this.updateValue);
         }

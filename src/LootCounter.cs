@@ -17,6 +17,12 @@ public class LootCounter : MonoBehaviour
         SceneManager.sceneLoaded += OnSceneLoaded;
     }
 
+    void OnDisable()
+    {
+        GameController.Bus.Unsubscribe<GemCaptureEvent>(OnGemCaptureEvent);
+        SceneManager.sceneLoaded -= OnSceneLoaded;
+    }
+
     private void OnGemCaptureEvent(GemCaptureEvent e)
     {
         if(NumberText)

@@ -21,9 +21,10 @@ public class item_placer : MonoBehaviour {
     }
 
     /// <summary>
-    /// Runs each time the panel opens, so the out-of-stock label matches the current bomb count.
+    /// Runs each time the panel opens, so the count and the out-of-stock label match the current bomb count.
     /// </summary>
     void OnEnable () {
+        AmountOfBombs.text = PlayerPrefs.GetInt("Bombs").ToString();
         if (PlayerPrefs.GetInt("Bombs") > 0) {
             BombOOSLabel.SetActive(false);
         }

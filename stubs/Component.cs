@@ -41,6 +41,9 @@ public class Component : Object {
         if (!destroyed) {
             base.DestroyNow();
             gameObject.components.Remove(this);
+            if (onEnabled) {
+                (this as MonoBehaviour)?.Send("OnDisable");
+            }
             if (awoken) {
                 (this as MonoBehaviour)?.Send("OnDestroy");
             }

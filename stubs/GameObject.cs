@@ -1,5 +1,5 @@
 // Stand-in for Unity's GameObject: components, tags, activation, finding, and the waking of its
-// scripts (Awake once, OnEnable each time it becomes active).
+// scripts (Awake once, OnEnable each time it becomes active, OnDisable each time it stops).
 using System.Collections.Generic;
 using System.Linq;
 
@@ -75,8 +75,11 @@ public class GameObject : Object {
     }
 
     private void Sleep () {
-        foreach (MonoBehaviour script in components.OfType<MonoBehaviour>()) {
-            script.onEnabled = false;
+        foreach (MonoBehaviour script in components.OfType<MonoBehaviour>().ToArray()) {
+            if (script.onEnabled) {
+                script.onEnabled = false;
+                script.Send("OnDisable");
+            }
         }
         transform.children.ForEach(child => child.gameObject.Sleep());
     }

@@ -10,6 +10,8 @@ public class BombTests : Play {
         Find("InventoryButton").GetComponent<open_inventory>().OpenInventory();
         item_placer panel = Find("ItemPanel").GetComponent<item_placer>();
         Assert.False(panel.BombOOSLabel.activeSelf);
+        Assert.Equal("1", panel.AmountOfBombs.text);
+        Brick far = Scenes.BrickAt(4f, -6f);
         panel.placeBomb();
         Host.Frame();
         Assert.False(panel.gameObject.activeSelf);
@@ -22,6 +24,7 @@ public class BombTests : Play {
         Host.Run(2.1f);
         Assert.Equal("0", Find("InventoryButton").transform.GetChild(0).GetComponent<Text>().text);
         Assert.Equal(2f, Find("Brick").GetComponent<Brick>().health, 3);
+        Assert.Equal(4f, far.health);
         Assert.True(bomb.transform.GetChild(0).gameObject.activeSelf);
         Host.Run(1f);
         Assert.True(bomb == null);

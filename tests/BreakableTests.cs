@@ -35,14 +35,16 @@ public class BreakableTests : Play {
     [Fact]
     public void BarrelBlastPushesDamagesBricksByDistanceAndSetsOffBarrelsLater () {
         BarrelController barrel = null, other = null;
-        Brick brick = null;
+        Brick brick = null, far = null;
         Stage(() => {
             barrel = Scenes.BarrelAt(0f, 0f);
             brick = Scenes.BrickAt(2f, 0f);
             other = Scenes.BarrelAt(0f, 3f);
+            far = Scenes.BrickAt(0f, -4f);
         });
         Hit(-0.9f, 0f, 30f);
         Assert.Equal(2f, brick.health, 3);
+        Assert.Equal(4f, far.health);
         Assert.True(brick.GetComponent<Rigidbody2D>().velocity == new Vector2(10f, 0f));
         Assert.True(barrel.BombAnimationObject.activeSelf);
         Assert.True(barrel.GetComponent<AudioSource>().isPlaying);

@@ -85,9 +85,13 @@ public class LevelTests : Play {
         GameController.Bus.Subscribe<GemCaptureEvent>(e => heard++);
         GameObject gem = Gems[0];
         Assert.Equal("0 of 3", Program.Show("LootCounter"));
+        GameObject loot = Find("LootCounter");
+        loot.SetActive(false);
+        loot.SetActive(true);
+        PlayerPrefs.SetInt("MoneyAmount", 5);
         IntoZone(gem);
         Assert.Equal("1 of 3", Program.Show("LootCounter"));
-        Assert.Equal(10, PlayerPrefs.GetInt("MoneyAmount"));
+        Assert.Equal(15, PlayerPrefs.GetInt("MoneyAmount"));
         Assert.Equal(1, GameManager.instance.GemCapturedCount);
         Assert.True(gem.GetComponent<AudioSource>().isPlaying);
         Host.Run(1f);

@@ -40,7 +40,7 @@ public class DrawVectorLine : MonoBehaviour {
             // Example: dragged 1.5 with maxDragDistance 3 shows 50%. An object tagged PowerText
             // must exist.
             var percentDistance = distance / gameObject.GetComponent<Rock>().maxDragDistance * 100;
-            GameObject.FindGameObjectWithTag("PowerText").GetComponent<Text>().text = (Mathf.Round((float)percentDistance)).ToString() + "%"; 
+            GameObject.FindGameObjectWithTag("PowerText").GetComponent<Text>().text = (Mathf.Round(percentDistance)).ToString() + "%"; 
             Vector3[] positions = { StartPostition, EndPosition };
 
             lineRenderer.SetPositions (positions); // Use array variable to move line with. Makes line with rock.

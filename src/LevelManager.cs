@@ -50,8 +50,7 @@ public class LevelManager : MonoBehaviour
      
             for (int i = 2; i < nMaxIndex * 10 + 1; i++)
             {
-                string temp = i.ToString();
-                PlayerPrefs.SetInt(temp, -1);
+                PlayerPrefs.SetInt(i.ToString(), -1);
             }
         }
     }

@@ -41,9 +41,7 @@ public class Component : Object {
         if (!destroyed) {
             base.DestroyNow();
             gameObject.components.Remove(this);
-            if (onEnabled) {
-                (this as MonoBehaviour)?.Send("OnDisable");
-            }
+            (this as MonoBehaviour)?.Sleep();
             if (awoken) {
                 (this as MonoBehaviour)?.Send("OnDestroy");
             }

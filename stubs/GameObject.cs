@@ -76,10 +76,7 @@ public class GameObject : Object {
 
     private void Sleep () {
         foreach (MonoBehaviour script in components.OfType<MonoBehaviour>().ToArray()) {
-            if (script.onEnabled) {
-                script.onEnabled = false;
-                script.Send("OnDisable");
-            }
+            script.Sleep();
         }
         transform.children.ForEach(child => child.gameObject.Sleep());
     }

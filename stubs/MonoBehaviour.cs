@@ -29,6 +29,13 @@ public class MonoBehaviour : Behaviour {
         }
     }
 
+    internal void Sleep () {
+        if (onEnabled) {
+            onEnabled = false;
+            Send("OnDisable");
+        }
+    }
+
     internal void Send (string message, params object[] arguments) {
         MethodInfo method = GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
         try {
